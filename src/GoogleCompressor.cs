@@ -196,8 +196,8 @@ namespace JavaScriptCompressor
         /// <returns>プロセスの実行情報</returns>
         protected override ProcessStartInfo GetProcessStartInfo(ProcessStartInfo startInfo, string inputFile, string outputFile)
         {
-            // Reads the whole input file to choose --charset. BodyName gives, for example, utf-8
-            // for Encoding.UTF8.
+            // Reads the whole input file to choose --charset. WebName gives, for example, utf-8
+            // for Encoding.UTF8 and shift_jis for code page 932.
             var encoding = GetEncoding(inputFile);
             // With UseShellExecute false, "java" is looked up on PATH. executeFile is the jar
             // passed to -jar.
@@ -206,7 +206,7 @@ namespace JavaScriptCompressor
             // --js="in\a.js" --js_output_file="out\a.js" --compilation_level SIMPLE_OPTIMIZATIONS
             // --charset utf-8 --warning_level DEFAULT
             startInfo.Arguments = "-jar \"" + executeFile + "\" --js=\"" + inputFile + "\" --js_output_file=\"" + outputFile
-                + "\" --compilation_level " + GetCompressLevel() + " --charset " + encoding.BodyName + " --warning_level " + GetWarningLevel();
+                + "\" --compilation_level " + GetCompressLevel() + " --charset " + encoding.WebName + " --warning_level " + GetWarningLevel();
 
             if (formatting) {
                 // Added last, after all other options.

@@ -33,7 +33,7 @@ namespace JavaScriptCompressor
 
             startInfo.FileName = "java";
             // Relies on java being found on the PATH.
-            startInfo.Arguments = @" -jar """ + executeFile + @""" """ + inputFile + @""" -o """ + outputFile + @""" --charset " + encode.BodyName;
+            startInfo.Arguments = @" -jar """ + executeFile + @""" """ + inputFile + @""" -o """ + outputFile + @""" --charset " + encode.WebName;
 
             // Zero, the default, leaves out the line-break option, so output is not wrapped;
             // negative values are ignored too.
