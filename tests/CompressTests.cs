@@ -131,6 +131,23 @@ namespace JavaScriptCompressor.Tests
         }
 
         [Fact]
+        public void JsMinMinifiesEachFileThroughTheShell()
+        {
+            MakeTree();
+            // The test command points ComSpec at stubs/cmd.
+            var jsmin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/jsmin"));
+            var report = Run(new JsMinCompressor(jsmin, input, output, true, 300));
+
+            Assert.Equal("var total=1+2;", Read("top.js"));
+            Assert.Equal("function twice(value){return value*2;}\nvar four=twice(2);", Read("sub/page.js"));
+            Assert.Equal("body{color:red;}", Read("sub/style.css"));
+            Assert.Equal("var=;", Read("bad.js"));
+            Assert.Empty(report.Texts);
+            Assert.Equal(4, report.End);
+            Assert.Equal(4, report.Total);
+        }
+
+        [Fact]
         public void AsynchronousRunEndsWithEveryFileWritten()
         {
             MakeTree();
