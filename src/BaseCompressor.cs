@@ -115,7 +115,7 @@ namespace JavaScriptCompressor
         /// <returns>処理対象のファイル一覧</returns>
         protected virtual IEnumerable<string> GetFileList(string inputDirectory)
         {
-            Regex regex = new Regex(".*\\.js|.*\\.css");
+            Regex regex = new Regex(".*\\.js$|.*\\.css$");
             return Directory.GetFiles(inputDirectory, @"*.*", SearchOption.AllDirectories).Where(@file => regex.IsMatch(@file));
         }
 
@@ -134,9 +134,9 @@ namespace JavaScriptCompressor
             foreach (string file in list)
             {
                 var p = new Process();
-                // Every occurrence of the input path is replaced, so the output file lands at the
-                // same relative place in the output tree.
-                var outPath = file.Replace(inputDirectoryPath, outputDirectoryPath);
+                // The part below the input folder is joined to the output folder, so the output
+                // file lands at the same relative place in the output tree.
+                var outPath = Path.Combine(outputDirectoryPath, file.Substring(inputDirectoryPath.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
                 var startInfo = new ProcessStartInfo();
                 startInfo.CreateNoWindow = true;
                 startInfo.RedirectStandardOutput = true;
@@ -169,8 +169,10 @@ namespace JavaScriptCompressor
                     endProcessCount++;
                     EndCompressionEvent(this, new CustomEventArgs.EndCompressionEventArgs(endProcessCount, totalProcessCount));
                     // エラー内容取得
+                    // stderr is read alongside stdout, so neither pipe can fill and stop the tool.
+                    var errorReading = p.StandardError.ReadToEndAsync();
                     var standardOutput = p.StandardOutput.ReadToEnd(); // Clone the Standard Output
-                    var errorOutput = p.StandardError.ReadToEnd(); // Clone the Error Output.
+                    var errorOutput = errorReading.Result; // Clone the Error Output.
                     // Called after both streams are read to end, so the process has exited before
                     // it is closed.
                     p.WaitForExit();
@@ -216,10 +218,15 @@ namespace JavaScriptCompressor
         /// <param name="e"></param>
         protected void Exited(object sender, EventArgs e)
         {
-            // Raised once per process in asynchronous mode. Here the sender passed on is the
-            // Process, not this compressor.
-            endProcessCount++;
-            EndCompressionEvent(sender, new CustomEventArgs.EndCompressionEventArgs(endProcessCount, totalProcessCount));
+            // Raised once per process in asynchronous mode, on thread pool threads at once, so the
+            // count is raised atomically. Here the sender passed on is the Process, not this
+            // compressor.
+            var count = Interlocked.Increment(ref endProcessCount);
+            EndCompressionEvent(sender, new CustomEventArgs.EndCompressionEventArgs(count, totalProcessCount));
+            // Waits for the redirected output to be read to its end before the process is closed.
+            var process = (Process)sender;
+            process.WaitForExit();
+            process.Close();
         }
 
         /// <summary>
@@ -255,8 +262,9 @@ namespace JavaScriptCompressor
                 byte[] bytes = new byte[fs.Length];
                 fs.Read(bytes, 0, bytes.Length);
                 fs.Close();
-                // GetCode returns null when the bytes look binary or no encoding scores highest.
-                return GetFileEncoding.GetCode(bytes);
+                // GetCode returns null when the bytes look binary or no encoding scores highest;
+                // UTF-8 is used then.
+                return GetFileEncoding.GetCode(bytes) ?? Encoding.UTF8;
             }
         }
     }

@@ -137,7 +137,8 @@ namespace JavaScriptCompressor
         private void executeButton_Click(object sender, EventArgs e)
         {
             openFileDialog.Title = "実行ファイルを指定してください。";
-            openFileDialog.InitialDirectory = executePath.Text;
+            // The dialog opens in the folder of the tool in the path box.
+            openFileDialog.InitialDirectory = string.IsNullOrWhiteSpace(executePath.Text) ? "" : Path.GetDirectoryName(executePath.Text);
             openFileDialog.Filter = "すべてのファイル(*.*)|*.*";
             openFileDialog.FilterIndex = 0;
             openFileDialog.RestoreDirectory = true;
@@ -261,19 +262,20 @@ namespace JavaScriptCompressor
                     // without throwing.
                     yuiExePath = executePath.Text;
                     // int.Parse throws a FormatException on empty or non-numeric text in the wait
-                    // time or line-break boxes. The catch below reports it, and no settings are
-                    // saved.
-                    compressor = new YUICompressor(executePath.Text, inputPath.Text, outputPath.Text, this.synchronous.Checked, int.Parse(WateTimeTextbox.Text), int.Parse(YuiLineBreakCount.Text));
+                    // time box of an asynchronous run or in the line-break box. The catch below
+                    // reports it, and no settings are saved. A synchronous run, whose wait time box
+                    // is hidden, takes no wait time.
+                    compressor = new YUICompressor(executePath.Text, inputPath.Text, outputPath.Text, this.synchronous.Checked, this.synchronous.Checked ? 0 : int.Parse(WateTimeTextbox.Text), int.Parse(YuiLineBreakCount.Text));
                 }
                 else if(this.GoogleCompressor.Checked)
                 {
                     googleExePath = executePath.Text;
-                    compressor = new GoogleCompressor(executePath.Text, inputPath.Text, outputPath.Text, this.synchronous.Checked, int.Parse(WateTimeTextbox.Text), this.GoogleCompressLevel.SelectedIndex, this.GoogleWarningLevel.SelectedIndex, this.GoogleFormatting.Checked);
+                    compressor = new GoogleCompressor(executePath.Text, inputPath.Text, outputPath.Text, this.synchronous.Checked, this.synchronous.Checked ? 0 : int.Parse(WateTimeTextbox.Text), this.GoogleCompressLevel.SelectedIndex, this.GoogleWarningLevel.SelectedIndex, this.GoogleFormatting.Checked);
                 }
                 else if(this.JsMinCompressor.Checked)
                 {
                     jsminExePath = executePath.Text;
-                    compressor = new JsMinCompressor(executePath.Text, inputPath.Text, outputPath.Text, this.synchronous.Checked, int.Parse(WateTimeTextbox.Text));
+                    compressor = new JsMinCompressor(executePath.Text, inputPath.Text, outputPath.Text, this.synchronous.Checked, this.synchronous.Checked ? 0 : int.Parse(WateTimeTextbox.Text));
                 }
                 compressor.TextAppendEvent += TextAppend;
                 compressor.EndCompressionEvent += EndCompression;

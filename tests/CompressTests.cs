@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace JavaScriptCompressor.Tests
@@ -45,13 +47,16 @@ namespace JavaScriptCompressor.Tests
             return File.ReadAllText(Path.Combine(output, path));
         }
 
-        // A .js at the top, a .js and a .css in a subfolder, and a .js with a syntax error.
+        // A .js at the top, a .js and a .css in a subfolder, and a .js with a syntax error; a
+        // .json file and a folder named like a .js file are not for the tools.
         private void MakeTree()
         {
             Write("top.js", "var total = 1 + 2; // sum\n");
             Write("sub/page.js", page);
             Write("sub/style.css", "body {\n    color : red;\n}\n");
             Write("bad.js", "var = ;\n");
+            Write("data.json", "{\"total\": 3}\n");
+            Write("lib.js/notes.txt", "notes\n");
         }
 
         // Subscribes both events, as the form does, runs the compressor and waits for the last
@@ -98,14 +103,17 @@ namespace JavaScriptCompressor.Tests
         }
 
         [Fact]
-        public void YuiKeepsShiftJisText()
+        public void YuiKeepsShiftJisAndUtf8Text()
         {
             var shiftJis = Encoding.GetEncoding(932);
             Write("greeting.js", shiftJis.GetBytes("var greeting = \"こんにちは\";\n"));
+            // UTF-8 "é" alone scores the same for EUC-JP and UTF-8.
+            Write("place.js", Encoding.UTF8.GetBytes("var place = \"café\";\n"));
             var report = Run(new YUICompressor(yuiJar, input, output, true, 300, 0));
 
             Assert.Empty(report.Texts);
             Assert.Equal("var greeting=\"こんにちは\";", shiftJis.GetString(File.ReadAllBytes(Path.Combine(output, "greeting.js"))));
+            Assert.Equal("var place=\"café\";", Read("place.js"));
         }
 
         [Fact]
@@ -131,12 +139,24 @@ namespace JavaScriptCompressor.Tests
         }
 
         [Fact]
+        public async Task ClosureErrorsLongerThanThePipeDoNotStopASynchronousRun()
+        {
+            // 2000 undeclared variables give about 140 KB of errors on stderr.
+            Write("many.js", string.Concat(Enumerable.Range(0, 2000).Select(i => "count" + i + " = 1;\n")));
+            var run = Task.Run(() => Run(new GoogleCompressor(closureJar, input, output, true, 300, 1, 2, false)));
+
+            Assert.Same(run, await Task.WhenAny(run, Task.Delay(60000)));
+            Assert.Contains("variable count1999 is undeclared", Assert.Single((await run).Texts));
+        }
+
+        [Fact]
         public void JsMinMinifiesEachFileThroughTheShell()
         {
             MakeTree();
             // The test command points ComSpec at stubs/cmd.
             var jsmin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/jsmin"));
-            var report = Run(new JsMinCompressor(jsmin, input, output, true, 300));
+            // The input folder ends with a separator, as a drive's root does.
+            var report = Run(new JsMinCompressor(jsmin, input + Path.DirectorySeparatorChar, output, true, 300));
 
             Assert.Equal("var total=1+2;", Read("top.js"));
             Assert.Equal("function twice(value){return value*2;}\nvar four=twice(2);", Read("sub/page.js"));
