@@ -108,7 +108,7 @@ namespace JavaScriptCompressor
                 // and malformed values.
                 result = int.Parse(this.GetIniString(strSection, strEntry, ""));
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 result = defaultValue;
             }
@@ -124,7 +124,7 @@ namespace JavaScriptCompressor
                 // "yes" fall back to the default.
                 result = bool.Parse(this.GetIniString(strSection, strEntry, ""));
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 result = defaultValue;
             }
