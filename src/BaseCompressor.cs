@@ -116,7 +116,7 @@ namespace JavaScriptCompressor
         protected virtual IEnumerable<string> GetFileList(string inputDirectory)
         {
             Regex regex = new Regex(".*\\.js$|.*\\.css$");
-            return Directory.GetFiles(inputDirectory, @"*.*", SearchOption.AllDirectories).Where(@file => regex.IsMatch(@file));
+            return Directory.GetFiles(inputDirectory, @"*.*", SearchOption.AllDirectories).Where(file => regex.IsMatch(file));
         }
 
         /// <summary>
