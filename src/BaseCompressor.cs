@@ -188,10 +188,10 @@ namespace JavaScriptCompressor
                         error += "結果：";
                         // Splitting on CR and LF separately and dropping empties removes blank
                         // lines, so "a\r\n\r\nb" gives two entries.
-                        var erroArray = errorOutput.Split(new Char[] {'\r', '\n'}, StringSplitOptions.RemoveEmptyEntries);
-                        foreach (var erroMessage in erroArray)
+                        var errorArray = errorOutput.Split(new Char[] {'\r', '\n'}, StringSplitOptions.RemoveEmptyEntries);
+                        foreach (var errorMessage in errorArray)
                         {
-                            error += erroMessage;
+                            error += errorMessage;
                             error += Environment.NewLine;
                         }
                         error += Environment.NewLine;
