@@ -19,7 +19,7 @@ namespace JavaScriptCompressor
             int fileLen = bytes.Length;
             byte d;
             byte c0, c1, c2;
-            byte bom1, bom2, bom3, bom4;
+            byte b1, b2, b3, b4;
             bool binFlg = false;
             int idx = 0;
 
@@ -65,38 +65,38 @@ namespace JavaScriptCompressor
             // The bound keeps idx+2 inside the array. Arrays shorter than 3 bytes skip this loop.
             for (idx=0; idx < fileLen-2; ++idx )
             {
-                bom1 = bytes[idx];
-                bom2 = bytes[idx+1];
-                bom3 = bytes[idx+2];
-                if ( bom1 == 0x1B )
+                b1 = bytes[idx];
+                b2 = bytes[idx+1];
+                b3 = bytes[idx+2];
+                if ( b1 == 0x1B )
                 {
-                    if (bom2 == 0x24 && bom3 == 0x40)
+                    if (b2 == 0x24 && b3 == 0x40)
                     {
                         return Encoding.GetEncoding(50220); //ISO-2022-JP
                     }
-                    else if (bom2 == 0x24 && bom3 == 0x42)
+                    else if (b2 == 0x24 && b3 == 0x42)
                     {
                         return Encoding.GetEncoding(50220); //ISO-2022-JP
                     }
-                    else if (bom2 == 0x28)
+                    else if (b2 == 0x28)
                     {
-                        if (bom3 == 0x42 || bom3 == 0x4A)
+                        if (b3 == 0x42 || b3 == 0x4A)
                         {
                             return Encoding.GetEncoding(50220); //ISO-2022-JP
                         }
                     }
-                    if (bom2 == 0x28 && bom3 == 0x49)
+                    if (b2 == 0x28 && b3 == 0x49)
                     {
                         return Encoding.GetEncoding(50220); //ISO-2022-JP
                     }
                     else if (idx < fileLen-3)
                     {
-                        bom4 = bytes[idx+3];
-                        if ( bom2 == 0x24 && bom3 == 0x28 && bom4 == 0x44)
+                        b4 = bytes[idx+3];
+                        if ( b2 == 0x24 && b3 == 0x28 && b4 == 0x44)
                         {
                             return Encoding.GetEncoding(50220); //ISO-2022-JP
                         }
-                        else if ( idx < fileLen-5 && bom2 == 0x26 && bom3 == 0x40 && bom4 == 0x1B && bytes[idx+4] == 0x24 && bytes[idx+5] == 0x42 )
+                        else if ( idx < fileLen-5 && b2 == 0x26 && b3 == 0x40 && b4 == 0x1B && bytes[idx+4] == 0x24 && bytes[idx+5] == 0x42 )
                         {
                             return Encoding.GetEncoding(50220); //ISO-2022-JP
                         }
